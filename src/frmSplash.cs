@@ -115,6 +115,7 @@ namespace Galvavio.Mobile.AutoUpdate
                         }
                     }
                     lblDoing.Text = "Completed";
+                    lblDoing.Refresh();
                     Thread.Sleep(1000);
                     System.IO.File.Delete(path);
                     Process.Start(Path.Combine(draradorApplicationPath,"GalvaVio.Mobile.UI.exe"), "");
