@@ -52,6 +52,7 @@ namespace Galvavio.Mobile.AutoUpdate.Tests
             return dialogs;
         }
 
+        // Lays Update.zip with these entries and the main app's stand-in, which the update starts.
         static void Package(params string[] entries)
         {
             Directory.CreateDirectory(Settings);
@@ -74,7 +75,7 @@ namespace Galvavio.Mobile.AutoUpdate.Tests
             File.WriteAllText("Platform/old.tmp", "");
             File.WriteAllText("Platform/old.PendingOverwrite", "");
 
-            Assert.Equal(0, RunSplash());
+            Assert.Equal(0, RunSplash()); // a main app that can't be started would show the error
 
             foreach (string file in new[] { "Windows/Desktop/a.lnk", App + "b.DLL", App + "c.bmp", App + "d.png",
                 App + "Keyboards/e.bkd", App + "e.bkd", "Platform/f.reg", Settings + "g.cab", Settings + "h.xml",
