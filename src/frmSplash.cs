@@ -87,7 +87,7 @@ namespace Galvavio.Mobile.AutoUpdate
                                 }
                                 if (string.IsNullOrEmpty(_saveToPath) == false && IsEntryPathInsideTarget(zipEntry.FileName))
                                 {
-                                    lblDoing.Text = zipEntry.FileName.ToString();
+                                    lblDoing.Text = zipEntry.FileName;
                                     lblDoing.Refresh();
                                     DirectoryInfo di = new DirectoryInfo(_saveToPath);
                                     if (!di.Exists)
@@ -126,7 +126,7 @@ namespace Galvavio.Mobile.AutoUpdate
             catch (Exception excp)
             {
                 Cursor.Current = Cursors.Default;
-                MessageBox.Show(excp.Message.ToString());
+                MessageBox.Show(excp.Message);
                 MessageBox.Show("System will reboot.  Try upgrading again after reboot");
                 WarmReboot();
                 Close();
