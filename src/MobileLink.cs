@@ -110,10 +110,8 @@ namespace Galvavio.Mobile.AutoUpdate
             try
             {
                 DirectoryInfo diConnections = new DirectoryInfo(GetApplicationSettingsDirectory());
-                FileInfo[] fiConnections;
                 string connPath = GetPrefixDatabaseSettingsFilePath();
-                fiConnections = diConnections.GetFiles(connPath + "-*.xml*");
-                return fiConnections;
+                return diConnections.GetFiles(connPath + "-*.xml*");
             }
             catch
             {
@@ -126,9 +124,8 @@ namespace Galvavio.Mobile.AutoUpdate
             try
             {
                 DirectoryInfo diConnections = new DirectoryInfo(GetApplicationSettingsDirectory());
-                FileInfo[] fiConnections;
                 string connPath = GetPrefixDatabaseSettingsFilePath();
-                fiConnections = diConnections.GetFiles(connPath + "-*.xml*");
+                FileInfo[] fiConnections = diConnections.GetFiles(connPath + "-*.xml*");
                 if (fiConnections.Length > 1)
                 {
                     return true;
