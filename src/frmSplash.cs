@@ -33,7 +33,7 @@ namespace Galvavio.Mobile.AutoUpdate
             
             //"SYSTEM"
             String draradorApplicationDesktopPath = MobileLink.GetDraradorDesktopFolder();
-            String platformEmuDir            = MobileLink.GetPlatformPath();
+            String platformPath              = MobileLink.GetPlatformPath();
             String startupPath               = MobileLink.GetStartUpPath();
 
             //"APP SETTINGS"
@@ -47,7 +47,7 @@ namespace Galvavio.Mobile.AutoUpdate
                 Cursor.Current = Cursors.WaitCursor;
                 Thread.Sleep(1000);
                 string path =  MobileLink.GetZipFilePath();
-                String _saveToPath = String.Empty;
+                String saveToPath = String.Empty;
 
                 if (System.IO.File.Exists( path ))
                 {
@@ -60,36 +60,36 @@ namespace Galvavio.Mobile.AutoUpdate
                                 switch (Path.GetExtension(zipEntry.FileName).ToUpper())
                                 {
                                     case ".LNK":
-                                        _saveToPath = draradorApplicationDesktopPath;
+                                        saveToPath = draradorApplicationDesktopPath;
                                         break;
                                     case ".EXE":
                                     case ".DLL":
                                     case ".BMP":
                                     case ".PNG":
-                                        _saveToPath = draradorApplicationPath;
+                                        saveToPath = draradorApplicationPath;
                                         break;
                                     case ".BKD":
-                                    _saveToPath = KBDraradorDirectory;
+                                    saveToPath = KBDraradorDirectory;
                                         break;
                                     case ".REG":
-                                        _saveToPath = platformEmuDir;
+                                        saveToPath = platformPath;
                                         break;
                                     case ".CAB":
                                     case ".XML":
-                                        _saveToPath = appSettingsPath;
+                                        saveToPath = appSettingsPath;
                                         break;
                                     case ".CPY":
-                                        _saveToPath = startupPath;
+                                        saveToPath = startupPath;
                                         break;
                                     default:
-                                        _saveToPath = string.Empty;
+                                        saveToPath = string.Empty;
                                         break;
                                 }
-                                if (string.IsNullOrEmpty(_saveToPath) == false && IsEntryPathInsideTarget(zipEntry.FileName))
+                                if (string.IsNullOrEmpty(saveToPath) == false && IsEntryPathInsideTarget(zipEntry.FileName))
                                 {
                                     lblDoing.Text = zipEntry.FileName;
                                     lblDoing.Refresh();
-                                    DirectoryInfo di = new DirectoryInfo(_saveToPath);
+                                    DirectoryInfo di = new DirectoryInfo(saveToPath);
                                     if (!di.Exists)
                                     {
                                         di.Create();
@@ -103,7 +103,7 @@ namespace Galvavio.Mobile.AutoUpdate
                                         tmpFile.Delete();
                                     }
 
-                                    zipEntry.Extract(_saveToPath, ExtractExistingFileAction.OverwriteSilently);
+                                    zipEntry.Extract(saveToPath, ExtractExistingFileAction.OverwriteSilently);
 
                                     // Update local directory as well
                                     if (Path.GetExtension(zipEntry.FileName).ToUpper() == ".BKD")
@@ -169,9 +169,9 @@ namespace Galvavio.Mobile.AutoUpdate
         {
             if (System.IO.File.Exists(MobileLink.GetDraradorDetailsFilePath()))
             {
-                using (System.IO.StreamReader xmlFile = new System.IO.StreamReader(MobileLink.GetDraradorDetailsFilePath()))
+                using (System.IO.StreamReader detailsFile = new System.IO.StreamReader(MobileLink.GetDraradorDetailsFilePath()))
                 {
-                    String draradorApplicationPath = xmlFile.ReadLine();
+                    String draradorApplicationPath = detailsFile.ReadLine();
                     if (System.IO.Directory.Exists(draradorApplicationPath))
                     {
                         return draradorApplicationPath;
